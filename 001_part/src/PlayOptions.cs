@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class PlayOptions{
+
+    private static PlayOptions Instance;
+    public int menuInt, level, levelCount, maxFlares, score;
+    public float sound, music, ambient;
+    public bool infiniteMode;
+
+	public PlayOptions()
+	{
+	}
+
+    public static PlayOptions Get()
+    {
+        if (Instance == null)
+        {
+            Instance = new PlayOptions();
+        }
+
+        return Instance;
+    }
+
+    public void Load()
+	{
+        sound = PlayerPrefs.GetFloat("sound");
+        music = PlayerPrefs.GetFloat("music");
+        ambient = PlayerPrefs.GetFloat("ambient");
+
+        if (sound == 0 && music == 0)
+        {
+            ambient = music = sound = (float) 0.5;
+        }
+    }
+
+	public void Save()
+	{
+        PlayerPrefs.SetFloat("music", music);
+        PlayerPrefs.SetFloat("sound", sound);
+        PlayerPrefs.SetFloat("ambient", ambient);
+    }
+	
+}
