@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameCtrl : MonoBehaviour {
+
+	public static Vector3 respawnPos;
+}

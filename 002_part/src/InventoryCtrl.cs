@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InventoryCtrl : MonoBehaviour {
+
+	public static int flareCount;
+}
