@@ -348,7 +348,7 @@ public class LevelController : MonoBehaviour {
 		{
 		//if the side that was unavailable was 1
 		case 1:
-			if(rand > 0 && rand < 25 )
+			if(rand > 0 && rand <= 25 )
 			{
 				GameObject tmp = Instantiate(Container.Forwards[tileDir]) as GameObject;
 				tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
@@ -380,6 +380,7 @@ public class LevelController : MonoBehaviour {
 					LeftCount = 0;
 				if(RightCount < 2)
 				{
+					RightCount++;
 					tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
 					tmp.transform.rotation = Rotate(lastOrientation);
 
@@ -409,7 +410,7 @@ public class LevelController : MonoBehaviour {
 			break;
 		//if the side that was unavailable was 2, this can only mean that we had 2 right in a row	
 		case 2:
-			if(rand > 0 && rand < 25)
+			if(rand > 0 && rand <= 25)
 			{
 				GameObject tmp = Instantiate(Container.Forwards[tileDir]) as GameObject;
 				tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
