@@ -16,6 +16,7 @@ public class PlayOptions{
         if (Instance == null)
         {
             Instance = new PlayOptions();
+            Instance.Load();
         }
 
         return Instance;

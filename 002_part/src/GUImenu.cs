@@ -23,6 +23,8 @@ public class GUImenu : MonoBehaviour {
 		movieColor = Color.clear;
 		fs_button = 60f/540f * Screen.height;
 		fs_label = 28f/540f * Screen.height;
+		song.volume = PlayOptions.Get().music;
+		PlayOptions.Get().score = 0;
 	}
 
 	void Update () {
@@ -70,7 +72,7 @@ public class GUImenu : MonoBehaviour {
 				GUILayout.BeginVertical();//Lo nuevo que se añade se pone en la pantalla de una forma específica
 
 				GUILayout.Label("music");
-				song.volume = GUILayout.HorizontalSlider(song.volume, 0.0f, 1.0f); //esto es el control del volumen
+				song.volume = PlayOptions.Get().music = GUILayout.HorizontalSlider(song.volume, 0.0f, 1.0f); //esto es el control del volumen
 				
 				GUILayout.EndVertical();//Esto es para cerrar lo de Vertical
 				GUILayout.EndArea();//Esto es para cerrar Area

@@ -26,6 +26,7 @@ public class GUIplay : MonoBehaviour {
 		player = GameObject.FindGameObjectWithTag("Player");
 		pause = false;
 		index = 0;
+		StartCoroutine(Fade());
 	}
 
 	void Update () {

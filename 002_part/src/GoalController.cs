@@ -42,6 +42,12 @@ public class GoalController : MonoBehaviour {
 		Generator.setStartPoint(transform.position);
 		Generator.AddStart();
 		Generator.GenerateRandomLevel();
+
+		PlayOptions.Get().score++;
+		if(PlayOptions.Get().score > PlayerPrefs.GetInt("Score"))
+		{
+			PlayerPrefs.SetInt("Score", PlayOptions.Get().score);
+		}
 	}
 
 

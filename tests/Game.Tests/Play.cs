@@ -27,6 +27,26 @@ public static class Play {
 		Engine.Frame();
 	}
 
+	public static void StartInfinite () {
+		Click("Play");
+		Click("Next");
+		Click("Infinite\nMode");
+		Frames(1);
+	}
+
+	public static void ReachGoal () {
+		Touch(Tiles().Last());
+		Frames(61);
+	}
+
+	public static string Text (string name) {
+		return GameObject.Find(name).GetComponent<GUIText>().text;
+	}
+
+	public static float Volume (string name) {
+		return GameObject.Find(name).GetComponent<AudioSource>().volume;
+	}
+
 	public static Drawn Shown (string text) {
 		return Engine.screen.FirstOrDefault(drawn => drawn.text == text);
 	}
