@@ -59,7 +59,7 @@ public static class Program {
 				break;
 			case "objects":
 				foreach (GameObject obj in Engine.roots)
-					Console.WriteLine("  " + obj.name + " " + obj.transform.position);
+					Console.WriteLine("  " + obj.name + " " + obj.transform.position + State(obj));
 				break;
 			default:
 				Console.WriteLine("  commands: frames N, click TEXT, hover TEXT, slide LABEL VALUE, key NAME, touch NAME, send NAME MESSAGE, set NAME COMPONENT FIELD VALUE, set TYPE FIELD VALUE, objects");
@@ -71,12 +71,23 @@ public static class Program {
 
 	// What the inspector does: an object's component field, or a static field.
 	static void Set (string[] words) {
-		Type type = typeof(GUImenu).Assembly.GetType(words[words.Length - 3]) ?? throw new Exception("no type " + words[words.Length - 3]);
+		string name = words[words.Length - 3];
+		Type type = typeof(GUImenu).Assembly.GetType(name) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + name) ?? throw new Exception("no type " + name);
 		object target = null;
 		if (words.Length == 5)
 			target = typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(Find(words[1]), null) ?? throw new Exception("no " + type.Name + " on " + words[1]);
 		FieldInfo field = type.GetField(words[words.Length - 2]) ?? throw new Exception("no field " + words[words.Length - 2]);
 		field.SetValue(target, Convert.ChangeType(words.Last(), field.FieldType, CultureInfo.InvariantCulture));
+	}
+
+	// A light's intensity, particles emitting, an animation playing, a body falling.
+	static string State (GameObject obj) {
+		Animator animator = obj.GetComponent<Animator>();
+		ParticleEmitter emitter = obj.GetComponentInChildren<ParticleEmitter>();
+		return (obj.light == null ? "" : " light " + obj.light.intensity.ToString("0.##", CultureInfo.InvariantCulture))
+			+ (emitter != null && emitter.emit ? " emitting" : "")
+			+ (animator != null && animator.enabled ? " animating" : "")
+			+ (obj.rigidbody != null && !obj.rigidbody.isKinematic ? " falling" : "");
 	}
 
 	static GameObject Find (string name) {

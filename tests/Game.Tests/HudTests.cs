@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +17,14 @@ public class HudTests {
 		Play.Frames(51);
 		Assert.Null(Play.Shown("black"));
 		Assert.False(body.isKinematic);
+	}
+
+	[Fact]
+	public void OneFlareIconPerFlareHeld () {
+		Play.Load(2);
+		InventoryCtrl.flareCount = 3;
+		Play.Frames(1);
+		Assert.Equal(3, Engine.screen.Count(drawn => drawn.text == "flare"));
 	}
 
 	[Fact]
