@@ -80,8 +80,8 @@ namespace UnityEngine {
 		}
 
 		public static Action<int> builder;
-		public static float step = 0.02f;
-		public static System.Random random = new System.Random();
+		internal static float step = 0.02f;
+		internal static System.Random random = new System.Random();
 		public static List<GameObject> scene = new List<GameObject>();
 		public static List<Drawn> screen = new List<Drawn>();
 		public static List<string> sounds = new List<string>();

@@ -46,7 +46,7 @@ namespace UnityEngine {
 
 		public Vector3 eulerAngles {
 			get {
-				Num.Quaternion q = num == default(Num.Quaternion) ? Num.Quaternion.Identity : num;
+				Num.Quaternion q = num;
 				float x = MathF.Asin(Math.Clamp(2 * (q.W * q.X - q.Y * q.Z), -1f, 1f));
 				float y = MathF.Atan2(2 * (q.W * q.Y + q.X * q.Z), 1 - 2 * (q.X * q.X + q.Y * q.Y));
 				float z = MathF.Atan2(2 * (q.W * q.Z + q.X * q.Y), 1 - 2 * (q.X * q.X + q.Z * q.Z));
