@@ -89,7 +89,7 @@ namespace UnityEngine {
 		public static string click, hover, slide, opened;
 		public static float slideValue;
 		public static int level = -1;
-		public static double time;
+		internal static double time;
 		internal static int frame, loading = -1;
 		internal static string label;
 		internal static Rect group;

@@ -81,10 +81,7 @@ public class LevelTests {
 
 	[Fact]
 	public void RamTileBranchesFourOrFiveTilesToItsOwnGoal () {
-		Play.Load(2);
-		GameObject.Find("LevelGenerator").GetComponent<LevelController>().RamPercentage = 100;
-		Play.Frames(1);
-		List<GameObject> tiles = Play.Tiles();
+		List<GameObject> tiles = Level(100);
 		int count;
 		Assert.Equal(tiles.Count, Run(tiles, 1, out count));
 		Assert.Equal(8, count);
@@ -95,7 +92,7 @@ public class LevelTests {
 		Assert.True(Math.Abs(first.transform.position.x - exit2.x) < 0.01f || Math.Abs(first.transform.position.z - exit2.z) < 0.01f);
 	}
 
-	// A level without ram tiles, in the order it was laid.
+	// A level with this share of ram tiles, in the order it was laid.
 	static List<GameObject> Level (int ramPercentage) {
 		Play.Load(2);
 		GameObject.Find("LevelGenerator").GetComponent<LevelController>().RamPercentage = ramPercentage;
