@@ -11,7 +11,7 @@ public class AchievemetSystem : MonoBehaviour {
 	public int passedWithoutFlareInfinite;
 	public int firstlvelspeedtun;
 	int posX;
-	int posY;
+	float posY;
 	Rect AchievementWindowRect;
 	string AchievementString;
 	bool isMOvingUp = false;
@@ -77,7 +77,7 @@ public class AchievemetSystem : MonoBehaviour {
 		isMOvingDown = true;
 		for(int i = 0; i < 135; i++)
 		{
-			posY += Screen.height / 4 / 135;
+			posY += Screen.height / 4f / 135;
 			AchievementWindowRect = new Rect(posX, posY, Screen.width / 3, Screen.height / 4);
 			yield return new WaitForSeconds(0.01f);
 		}
@@ -93,7 +93,7 @@ public class AchievemetSystem : MonoBehaviour {
 		isMOvingUp = true;
 		for(int i = 0; i < 135; i++)
 		{
-			posY -= Screen.height / 4 / 135;
+			posY -= Screen.height / 4f / 135;
 			AchievementWindowRect = new Rect(posX, posY, Screen.width / 3, Screen.height / 4);
 			yield return new WaitForSeconds(0.01f);
 		}

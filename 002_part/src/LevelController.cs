@@ -34,8 +34,8 @@ public class LevelController : MonoBehaviour {
 		{
 			//Get a percantage 1-75 to determine the type of tile
 			int type = Random.Range(1, 75);
-			int tileDir = Random.Range(0, Container.Forwards.Length - 1);
-			int tileRamDir = Random.Range(0, Container.ForwardsRam.Length - 1);
+			int tileDir = Random.Range(0, Container.Forwards.Length);
+			int tileRamDir = Random.Range(0, Container.ForwardsRam.Length);
 			int ramOrNot = Random.Range(0, 100);
 
 			//Spawn Forward Tiles
@@ -342,7 +342,7 @@ public class LevelController : MonoBehaviour {
 	public void GetNewTile(int notSide)
 	{
 		int rand = Random.Range(1, 50);
-		int tileDir = Random.Range(0, Container.Forwards.Length - 1);
+		int tileDir = Random.Range(0, Container.Forwards.Length);
 
 		switch(notSide)
 		{

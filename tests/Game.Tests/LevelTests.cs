@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -90,6 +91,26 @@ public class LevelTests {
 		Assert.Contains("Ram", ram.name);
 		Vector3 exit2 = ram.transform.FindChild("ExitPoint2").position;
 		Assert.True(Math.Abs(first.transform.position.x - exit2.x) < 0.01f || Math.Abs(first.transform.position.z - exit2.z) < 0.01f);
+	}
+
+	[Fact]
+	public void EveryPrefabOfEachTileKindIsLaid () {
+		HashSet<string> laid = new HashSet<string>();
+		for (int level = 0; level < 30; level++) {
+			Play.Load(2);
+			ObjectContainers container = GameObject.Find("Container").GetComponent<ObjectContainers>();
+			foreach (FieldInfo kind in typeof(ObjectContainers).GetFields().Where(field => field.FieldType == typeof(GameObject[]))) {
+				GameObject[] prefabs = (GameObject[])kind.GetValue(container);
+				kind.SetValue(container, new[] { prefabs[0], Engine.Prefab((GameObject)UnityEngine.Object.Instantiate(prefabs[0])) });
+			}
+			GameObject.Find("LevelGenerator").GetComponent<LevelController>().RamPercentage = 50;
+			Play.Frames(1);
+			laid.UnionWith(Play.Tiles().Select(tile => tile.name));
+		}
+		foreach (string kind in new[] { "Forward", "ForwardRam", "Left", "LeftRam", "Right", "RightRam" }) {
+			Assert.Contains(kind + "(Clone)", laid);
+			Assert.Contains(kind + "(Clone)(Clone)", laid);
+		}
 	}
 
 	// A level with this share of ram tiles, in the order it was laid.

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -24,6 +25,26 @@ public class ObjectTests {
 		}
 		Assert.Equal(new[] { "", "No Fa", "", "Wasn'", "" }, shown);
 		Assert.InRange(down, 2 * 150, 2 * 155);
+	}
+
+	[Fact]
+	public void AchievementSlidesAllTheWayDownOnAScreenOf720 () {
+		Screen.height = 720;
+		try {
+			Play.Load(2);
+			Play.Frames(1);
+			GameObject.Find("GUI").GetComponent<AchievemetSystem>().unseenByOgre = 1;
+			float lowest = float.MinValue;
+			for (int i = 0; i < 200; i++) {
+				Play.Frames(1);
+				Drawn box = Play.Shown("Achievement Unlocked");
+				if (box != null)
+					lowest = Math.Max(lowest, box.rect.Value.y);
+			}
+			Assert.Equal(0, lowest, 2);
+		} finally {
+			Screen.height = 540;
+		}
 	}
 
 	[Fact]
