@@ -138,8 +138,7 @@ public class GUImenu : MonoBehaviour {
 			break;
 			
 			case 5:
-				float fs_button2 = 32f/540f * Screen.height;
-				myskin.button.fontSize = (int) fs_button2;
+				myskin.button.fontSize = (int) (32f/540f * Screen.height);
 
 				if(GUI.Button(new Rect(5, 5, Screen.width*0.2f, Screen.height*0.1f), "Menu"))
 				{

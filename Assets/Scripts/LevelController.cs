@@ -574,8 +574,7 @@ public class LevelController : MonoBehaviour {
 	//this function sets how many tiles will be in each of the forks
 	public void setMaxTiles()
 	{
-		int randomness = Random.Range(4, 6);
-		MAX_TILES = randomness;
+		MAX_TILES = Random.Range(4, 6);
 	}
 	//this function sets the name of the exit point to attach to, this could be 1 or 2
 	public void setExitName(string name)

@@ -30,7 +30,7 @@ public class PlayOptions{
 
         if (sound == 0 && music == 0)
         {
-            ambient = music = sound = (float) 0.5;
+            ambient = music = sound = 0.5f;
         }
     }
 
