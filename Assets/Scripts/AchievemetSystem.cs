@@ -14,10 +14,10 @@ public class AchievemetSystem : MonoBehaviour {
 	float posY;
 	Rect AchievementWindowRect;
 	string AchievementString;
-	bool isMOvingUp = false;
-	bool isMOvingDown = false;
+	bool isMovingUp = false;
+	bool isMovingDown = false;
 
-	string unseenByOgreeString = "No Fat Asses \n \n Clear a level without encountering the Ogre";
+	string unseenByOgreString = "No Fat Asses \n \n Clear a level without encountering the Ogre";
 	string infiniteLevelsString1 = "Baby Steps \n \n Clear the first level in Infinite Mode";
 	string infiniteLevelsString2 = "Going Adventurous \n \n Clear 3 levels in Infinite Mode";
 	string infiniteLevelsString3 = "This Is Madness \n \n Clear 5 levels in Infinite Mode";
@@ -37,25 +37,25 @@ public class AchievemetSystem : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(unseenByOgre == 1 && !isMOvingUp && !isMOvingDown)
+		if(unseenByOgre == 1 && !isMovingUp && !isMovingDown)
 		{
 			StartCoroutine(MoveDown());
-			AchievementString = unseenByOgreeString;
+			AchievementString = unseenByOgreString;
 			unseenByOgre = 0;
 		}
-		if(passedWithoutFlare == 1 && !isMOvingUp && !isMOvingDown)
+		if(passedWithoutFlare == 1 && !isMovingUp && !isMovingDown)
 		{
 			AchievementString = flarelessString;
 			passedWithoutFlare = 0;
 			StartCoroutine(MoveDown());
 		}
-		if(passedWithoutFlareInfinite == 1 && !isMOvingUp && !isMOvingDown)
+		if(passedWithoutFlareInfinite == 1 && !isMovingUp && !isMovingDown)
 		{
 			AchievementString = flarelessStringInf;
 			passedWithoutFlareInfinite = 0;
 			StartCoroutine(MoveDown());
 		}
-		if(firstlvelspeedtun == 1 && !isMOvingUp && !isMOvingDown)
+		if(firstlvelspeedtun == 1 && !isMovingUp && !isMovingDown)
 		{
 			AchievementString = speedRunString;
 			firstlvelspeedtun = 0;
@@ -74,7 +74,7 @@ public class AchievemetSystem : MonoBehaviour {
 
 	IEnumerator MoveDown()
 	{
-		isMOvingDown = true;
+		isMovingDown = true;
 		for(int i = 0; i < 135; i++)
 		{
 			posY += Screen.height / 4f / 135;
@@ -84,19 +84,19 @@ public class AchievemetSystem : MonoBehaviour {
 
 		yield return new WaitForSeconds(3f);
 
-		isMOvingDown = false;
+		isMovingDown = false;
 		StartCoroutine(MoveUp());
 	}
 
 	IEnumerator MoveUp()
 	{
-		isMOvingUp = true;
+		isMovingUp = true;
 		for(int i = 0; i < 135; i++)
 		{
 			posY -= Screen.height / 4f / 135;
 			AchievementWindowRect = new Rect(posX, posY, Screen.width / 3, Screen.height / 4);
 			yield return new WaitForSeconds(0.01f);
 		}
-		isMOvingUp = false;
+		isMovingUp = false;
 	}
 }
