@@ -34,8 +34,8 @@ public class LevelController : MonoBehaviour {
 		{
 			//Get a percantage 1-75 to determine the type of tile
 			int type = Random.Range(1, 75);
-			int tileDir = Random.Range(0, Container.Forwards.Length);
-			int tileRamDir = Random.Range(0, Container.ForwardsRam.Length);
+			int tileIndex = Random.Range(0, Container.Forwards.Length);
+			int tileRamIndex = Random.Range(0, Container.ForwardsRam.Length);
 			int ramOrNot = Random.Range(0, 100);
 
 			//Spawn Forward Tiles
@@ -44,7 +44,7 @@ public class LevelController : MonoBehaviour {
 				//Check if this is the first Tile
 				if(lastSpawned == null)
 				{
-					GameObject tmp = Instantiate(Container.Forwards[tileDir]) as GameObject;
+					GameObject tmp = Instantiate(Container.Forwards[tileIndex]) as GameObject;
 					tmp.transform.position = startPoint; 
 					lastSpawned = tmp;
 					lastOrientation = new Vector3(0, 0, 1);
@@ -53,7 +53,7 @@ public class LevelController : MonoBehaviour {
 				else if(ramOrNot >= 100 - RamPercentage)
 				{
 					//Instantiate Ram and put it at the end of tile depending on your orientation
-					GameObject tmp = Instantiate(Container.ForwardsRam[tileRamDir]) as GameObject;
+					GameObject tmp = Instantiate(Container.ForwardsRam[tileRamIndex]) as GameObject;
 					tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
 					tmp.transform.rotation = Rotate(lastOrientation);
 
@@ -88,7 +88,7 @@ public class LevelController : MonoBehaviour {
 				}
 				else
 				{
-					GameObject tmp = Instantiate(Container.Forwards[tileDir]) as GameObject;
+					GameObject tmp = Instantiate(Container.Forwards[tileIndex]) as GameObject;
 					tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
 					tmp.transform.rotation = Rotate(lastOrientation);
 					
@@ -119,7 +119,7 @@ public class LevelController : MonoBehaviour {
 				//Check if this is the first Tile
 				if(lastSpawned == null)
 				{
-					GameObject tmp = Instantiate(Container.Lefts[tileDir]) as GameObject;
+					GameObject tmp = Instantiate(Container.Lefts[tileIndex]) as GameObject;
 					tmp.transform.position = startPoint; 
 					lastSpawned = tmp;
 					lastOrientation = new Vector3(-1, 0, 0);
@@ -130,7 +130,7 @@ public class LevelController : MonoBehaviour {
 				else if(ramOrNot >= 100 - RamPercentage)
 				{
 					//Instantiate Ram and put it at the end of tile depending on your orientation
-					GameObject tmp = Instantiate(Container.LeftsRam[tileRamDir]) as GameObject;
+					GameObject tmp = Instantiate(Container.LeftsRam[tileRamIndex]) as GameObject;
 					tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
 					tmp.transform.rotation = Rotate(lastOrientation);
 
@@ -171,7 +171,7 @@ public class LevelController : MonoBehaviour {
 					if(LeftCount < 2)
 					{
 						LeftCount++;
-						GameObject tmp = Instantiate(Container.Lefts[tileDir]) as GameObject;
+						GameObject tmp = Instantiate(Container.Lefts[tileIndex]) as GameObject;
 						tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
 						tmp.transform.rotation = Rotate(lastOrientation);
 
@@ -207,7 +207,7 @@ public class LevelController : MonoBehaviour {
 				//Check if this is the first Tile
 				if(lastSpawned == null)
 				{
-					GameObject tmp = Instantiate(Container.Rights[tileDir]) as GameObject;
+					GameObject tmp = Instantiate(Container.Rights[tileIndex]) as GameObject;
 					tmp.transform.position = startPoint; 
 					lastSpawned = tmp;
 					lastOrientation = new Vector3(1, 0, 0);
@@ -218,7 +218,7 @@ public class LevelController : MonoBehaviour {
 				else if(ramOrNot >= 100 - RamPercentage)
 				{
 					//Instantiate Ram and put it at the end of tile depending on your orientation
-					GameObject tmp = Instantiate(Container.RightsRam[tileRamDir]) as GameObject;
+					GameObject tmp = Instantiate(Container.RightsRam[tileRamIndex]) as GameObject;
 					tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
 					tmp.transform.rotation = Rotate(lastOrientation);
 
@@ -258,7 +258,7 @@ public class LevelController : MonoBehaviour {
 					if(RightCount < 2)
 					{
 						RightCount++;
-						GameObject tmp = Instantiate(Container.Rights[tileDir]) as GameObject;
+						GameObject tmp = Instantiate(Container.Rights[tileIndex]) as GameObject;
 						tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
 						tmp.transform.rotation = Rotate(lastOrientation);
 
@@ -342,7 +342,7 @@ public class LevelController : MonoBehaviour {
 	public void GetNewTile(int notSide)
 	{
 		int rand = Random.Range(1, 50);
-		int tileDir = Random.Range(0, Container.Forwards.Length);
+		int tileIndex = Random.Range(0, Container.Forwards.Length);
 
 		switch(notSide)
 		{
@@ -350,7 +350,7 @@ public class LevelController : MonoBehaviour {
 		case 1:
 			if(rand > 0 && rand <= 25 )
 			{
-				GameObject tmp = Instantiate(Container.Forwards[tileDir]) as GameObject;
+				GameObject tmp = Instantiate(Container.Forwards[tileIndex]) as GameObject;
 				tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
 				tmp.transform.rotation = Rotate(lastOrientation);
 				
@@ -375,7 +375,7 @@ public class LevelController : MonoBehaviour {
 			}
 			if(rand > 25 && rand < 50 )
 			{
-				GameObject tmp = Instantiate(Container.Rights[tileDir]) as GameObject;
+				GameObject tmp = Instantiate(Container.Rights[tileIndex]) as GameObject;
 				if(LeftCount != 0)
 					LeftCount = 0;
 				if(RightCount < 2)
@@ -412,7 +412,7 @@ public class LevelController : MonoBehaviour {
 		case 2:
 			if(rand > 0 && rand <= 25)
 			{
-				GameObject tmp = Instantiate(Container.Forwards[tileDir]) as GameObject;
+				GameObject tmp = Instantiate(Container.Forwards[tileIndex]) as GameObject;
 				tmp.transform.position = new Vector3(lastSpawned.transform.position.x, relativeFloor, lastSpawned.transform.position.z) + lastOrientation * 19.5f;
 				tmp.transform.rotation = Rotate(lastOrientation);
 
@@ -437,7 +437,7 @@ public class LevelController : MonoBehaviour {
 			}
 			if(rand > 25 && rand < 50)
 			{
-				GameObject tmp = Instantiate(Container.Lefts[tileDir]) as GameObject;
+				GameObject tmp = Instantiate(Container.Lefts[tileIndex]) as GameObject;
 				if(RightCount != 0)
 					RightCount = 0;
 				if(LeftCount < 2)
